@@ -9,6 +9,6 @@ public class InfoPage_Off : StateMachineBehaviour {
 	 public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 		// Runs on state exit, after the closing animation has finished.
-		CP_UIManager.instance.GetEventFormAnim ();
+		NewCollectionPage.instance.GetEventFormAnim ();
     }
 }

@@ -152,6 +152,6 @@ public class LineControl : MonoBehaviour {
 	}
 
 	void SetOneBlockColor_ToNowColor(){
-		LineList[0].GetComponent<BlockControl> ().BlockLine[0].GetComponent<BlockColor>().SetBlockColor();
+		LineList[0].GetComponent<BlockControl> ().BlockLine[0].GetComponent<SampleBlockColor>().SetBlockColor();
 	}
 }

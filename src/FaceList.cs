@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FaceList : MonoBehaviour {
+
+	public static FaceList instance;
+	public Sprite[] NomalFace;
+
+	void Awake(){
+		instance = this;
+	}
+}
