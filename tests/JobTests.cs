@@ -164,12 +164,13 @@ public class JobTests
 		Load(0.1f);
 		GameObject ball = Objects.Ball;
 		LineRenderer target = ball.GetComponent<LineRenderer>(), drag = Objects.JointPoint.GetComponent<LineRenderer>();
-		Assert.Equal(2, target.positionCount);
 		ball.transform.position = new Vector3(-1, -5);
 		Scenes.Run(0.05f);
-		Assert.Equal(3, target.positionCount);
-		Assert.Equal("(0, -3, 0) (3, 3, 0) (-2.4, 13.8, 0) (-1, -5, 0)", string.Join(" ", Enumerable.Range(0, 3).Select(target.GetPosition)) + " " + drag.GetPosition(1));
+		Assert.Equal("(0, -3, 0) (3, 3, 0) (-2.4, 13.8, 0) (-1, -5, 0)", string.Join(" ", Enumerable.Range(0, target.positionCount).Select(target.GetPosition)) + " " + drag.GetPosition(1));
 		Assert.Equal(Colour(3).color_L, Objects.JointPoint.GetComponent<SpriteRenderer>().color);
+		ball.transform.position = new Vector3(0, -4);
+		Scenes.Run(0.05f);
+		Assert.Equal(2, target.positionCount);
 		ball.GetComponent<GuideLineControl>().SetDragLine(false);
 		Assert.False(drag.enabled);
 	}
