@@ -29,9 +29,14 @@ public class iTween : MonoBehaviour {
 	}
 
 	public static void FadeUpdate(GameObject target, float alpha, float time){
+		float now = target.GetComponent<SpriteRenderer> ().color.a;
+		SetAlpha (target, now + (alpha - now) * (time > 0 ? Math.Min (1, Time.deltaTime / time) : 1));
+	}
+
+	static void SetAlpha(GameObject target, float alpha){
 		SpriteRenderer sprite = target.GetComponent<SpriteRenderer> ();
 		Color color = sprite.color;
-		color.a += (alpha - color.a) * (time > 0 ? Math.Min (1, Time.deltaTime / time) : 1);
+		color.a = alpha;
 		sprite.color = color;
 	}
 
@@ -63,12 +68,9 @@ public class iTween : MonoBehaviour {
 		if (elapsed <= delay)
 			return;
 		float now = Progress (elapsed);
-		if (fade) {
-			SpriteRenderer sprite = GetComponent<SpriteRenderer> ();
-			Color color = sprite.color;
-			color.a = fromAlpha + (toAlpha - fromAlpha) * now;
-			sprite.color = color;
-		} else
+		if (fade)
+			SetAlpha (gameObject, fromAlpha + (toAlpha - fromAlpha) * now);
+		else
 			transform.position += new Vector3 (0, y * (now - before), 0);
 
 		if (elapsed - delay >= time) {

@@ -118,7 +118,8 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
-			Host.Wake();
+			if (value)
+				Host.Wake();
 		}
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
