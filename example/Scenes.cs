@@ -109,7 +109,7 @@ public static class Scenes
 		lines.MaxLineSpeed = 4;
 		lines.Line = new[] { Row("Line0"), Row("Line1") };
 
-		// Walls around the field, so that every aim ray hits something.
+		// Walls around the field.
 		foreach (float x in new[] { -3.2f, 3.2f })
 		{
 			var wall = Add<BoxCollider2D>(x < 0 ? "LeftWall" : "RightWall", null, x);

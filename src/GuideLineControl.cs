@@ -43,9 +43,10 @@ public class GuideLineControl : MonoBehaviour
 		direction = (ObjetManager.instance.JointPoint.transform.position - transform.position).normalized;
 		hit = Physics2D.Raycast (ObjetManager.instance.JointPoint.transform.position, direction);
 
-		TargetLine.SetPosition (1, hit.point);
+		// A ray that hits nothing ends its segment where it starts.
+		TargetLine.SetPosition (1, hit.collider != null ? hit.point : ObjetManager.instance.JointPoint.transform.position);
 
-		if (hit.collider.tag == "SideWall") {
+		if (hit.collider != null && hit.collider.tag == "SideWall") {
 			// The bounce cast starts on this wall's surface, so the wall's collider is switched
 			// off for it; otherwise the second ray could report the same wall at distance zero.
 			hit.collider.enabled = false;
@@ -55,7 +56,7 @@ public class GuideLineControl : MonoBehaviour
 			// A third point exists only while a bounce is shown; the else branch drops back to two
 			// so an old bounce point disappears.
 			TargetLine.positionCount = 3;
-			TargetLine.SetPosition (2, reflectHit.point);
+			TargetLine.SetPosition (2, reflectHit.collider != null ? reflectHit.point : hit.point);
 		} else {
 			TargetLine.positionCount = 2;
 		}

@@ -171,6 +171,12 @@ public class JobTests
 		ball.transform.position = new Vector3(0, -4);
 		Scenes.Run(0.05f);
 		Assert.Equal(2, target.positionCount);
+		foreach (float x in new[] { -0.5f, 0 })
+		{
+			ball.transform.position = new Vector3(x, 0);
+			Scenes.Run(0.05f);
+			Assert.Equal(target.GetPosition(target.positionCount - 2), target.GetPosition(target.positionCount - 1));
+		}
 		ball.GetComponent<GuideLineControl>().SetDragLine(false);
 		Assert.False(drag.enabled);
 	}

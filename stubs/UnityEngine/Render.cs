@@ -1,7 +1,6 @@
 // Stand-in for Unity's renderers, camera, sound and animator: they keep what they are told to show,
 // and nothing is drawn or heard.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
