@@ -21,14 +21,14 @@ public class GuideLineControl : MonoBehaviour
 		initTargetLine ();
 	}
 
-	public void SetDragLine (bool isBool)
+	public void SetDragLine (bool isOn)
 	{
-		DragLine.enabled = isBool;
+		DragLine.enabled = isOn;
 	}
 
-	public void SetTargetLine (bool isBool)
+	public void SetTargetLine (bool isOn)
 	{
-		TargetLine.enabled = isBool;
+		TargetLine.enabled = isOn;
 	}
 
 	void Update ()
