@@ -129,14 +129,14 @@ public class LineControl : MonoBehaviour {
 		// on.
 		ScoreRank.instance.isHPCanDown = false;
 		SoundManager.instance.PlayPerfectSound ();
-		Hashtable PefectDownLineTable = new Hashtable();
-		PefectDownLineTable.Add ("delay", 1.5);
-		PefectDownLineTable.Add ("y", PecfectDownLineNum * -blockY);
-		PefectDownLineTable.Add ("speed", 10f);
-		PefectDownLineTable.Add ("easetype", iTween.EaseType.easeInOutBack);
-		PefectDownLineTable.Add ("oncomplete", "SetPerfectGameF");
+		Hashtable PerfectDownLineTable = new Hashtable();
+		PerfectDownLineTable.Add ("delay", 1.5);
+		PerfectDownLineTable.Add ("y", PecfectDownLineNum * -blockY);
+		PerfectDownLineTable.Add ("speed", 10f);
+		PerfectDownLineTable.Add ("easetype", iTween.EaseType.easeInOutBack);
+		PerfectDownLineTable.Add ("oncomplete", "SetPerfectGameF");
 
-		iTween.MoveBy (gameObject, PefectDownLineTable);
+		iTween.MoveBy (gameObject, PerfectDownLineTable);
 		// Score uses the multiplier from before the combo bonus. BonusControl is called directly
 		// because Update skips it while isHPCanDown is false.
 		ScoreRank.instance.Score += ScoreRank.instance.PerfectScore * ScoreRank.instance.BonusMult;
